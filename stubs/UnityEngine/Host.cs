@@ -88,15 +88,17 @@ public static class Host {
 
 	// each body moves, then box overlaps where one side has a body tell both objects' scripts
 	static void physics() {
-		foreach (var r in live<Rigidbody2D>())
+		var bodies = live<Rigidbody2D>();
+		foreach (var r in bodies)
 			r.transform.position += new Vector3(r.velocity.x, r.velocity.y, 0) * Time.deltaTime;
+		var moving = bodies.Select(r => r.gameObject).ToHashSet();
 		var colliders = live<Collider2D>();
 		var now = new HashSet<(Collider2D, Collider2D)>();
 		for (int i = 0; i < colliders.Count; i++)
 			for (int j = i + 1; j < colliders.Count; j++) {
 				Collider2D a = colliders[i], b = colliders[j];
 				Vector3 p = a.transform.position, q = b.transform.position;
-				if (!(a.GetComponent<Rigidbody2D>() || b.GetComponent<Rigidbody2D>())
+				if (!(moving.Contains(a.gameObject) || moving.Contains(b.gameObject))
 					|| Math.Abs(p.x - q.x) * 2 >= a.size.x + b.size.x || Math.Abs(p.y - q.y) * 2 >= a.size.y + b.size.y) continue;
 				now.Add((a, b));
 				if (touching.Contains((a, b))) continue;
