@@ -22,9 +22,10 @@ public static class Program {
 		return o;
 	}
 
-	static GameObject box(string name, float y, float height, Transform parent, string tag = "Hurdle", bool trigger = false) {
+	// a Hurdle, or a trigger
+	static GameObject box(string name, float y, float height, Transform parent, bool trigger = false) {
 		var o = make(name, 0, y, parent);
-		o.tag = tag;
+		if (!trigger) o.tag = "Hurdle";
 		var c = o.AddComponent<Collider2D>();
 		c.size = new Vector2(trigger ? 0.5f : 1, height);
 		c.isTrigger = trigger;
@@ -34,7 +35,7 @@ public static class Program {
 	// a parent, its scoring trigger in the gap, boxes above and below that reach past the play area
 	static GameObject hurdle<T>(string name, float y, string top, string bottom) where T : MonoBehaviour, new() {
 		var root = make(name, 0, y);
-		box("gap", 0, 3, root.transform, "Untagged", true).AddComponent<T>();
+		box("gap", 0, 3, root.transform, true).AddComponent<T>();
 		box(top, 21.5f, 40, root.transform);
 		box(bottom, -21.5f, 40, root.transform);
 		return root;
@@ -77,7 +78,7 @@ public static class Program {
 			repeat.textures = new[] { "sky", "sea", "night" }.Select(art<Texture2D>).ToArray();
 			background.AddComponent<Renderer>().material.mainTexture = repeat.textures[0];
 
-			var startup = box("start trigger", 0, 40, make("start", -3, 0).transform, "Untagged", true).AddComponent<Startup>();
+			var startup = box("start trigger", 0, 40, make("start", -3, 0).transform, true).AddComponent<Startup>();
 			startup.player = player;
 			startup.camera_obj = camera;
 			startup.particle_obj = trail;
