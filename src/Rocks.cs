@@ -33,7 +33,7 @@ public class Rocks : MonoBehaviour {
 					//To create rocks from small to big.
 					Vector3 target_pos = new Vector3(transform.parent.position.x + 24,rock_object.transform.position.y,rock_object.transform.position.z);
 					GameObject rock = Instantiate(rock_object,target_pos,Quaternion.identity) as GameObject;
-					float x = Random.Range(-1,1);
+					float x = Random.Range(-1f,1f);
 					print("r: "+x);
 					GameObject smallrock = rock.transform.FindChild("SmallRock").gameObject;
 					smallrock.transform.localPosition = new Vector3(smallrock.transform.localPosition.x,x,smallrock.transform.localPosition.z);

@@ -187,7 +187,12 @@ public class GameTests {
 			Assert.NotEqual(-21.5f, first.transform.FindChild("down").localPosition.y);
 			Assert.NotEqual(0, next.transform.FindChild("up").localPosition.y + next.transform.FindChild("down").localPosition.y);
 		}
-		if (kind == 4) Assert.Contains(next.transform.FindChild("SmallRock").localPosition.y, new[] { -1f, 0f });
+		if (kind == 4) {
+			// the small rock's height is any fraction in -1..1, not just -1 or 0
+			float y = next.transform.FindChild("SmallRock").localPosition.y;
+			Assert.InRange(y, -1f, 1f);
+			Assert.NotEqual(System.Math.Floor(y), y);
+		}
 	}
 
 	[Fact]
