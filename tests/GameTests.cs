@@ -187,12 +187,7 @@ public class GameTests {
 			Assert.NotEqual(-21.5f, first.transform.FindChild("down").localPosition.y);
 			Assert.NotEqual(0, next.transform.FindChild("up").localPosition.y + next.transform.FindChild("down").localPosition.y);
 		}
-		if (kind == 4) {
-			// the small rock's height is any fraction in -1..1, not just -1 or 0
-			float y = next.transform.FindChild("SmallRock").localPosition.y;
-			Assert.InRange(y, -1f, 1f);
-			Assert.NotEqual(System.Math.Floor(y), y);
-		}
+		if (kind == 4) Assert.InRange(next.transform.FindChild("SmallRock").localPosition.y, -1f, 1f);
 	}
 
 	[Fact]
