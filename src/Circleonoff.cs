@@ -17,7 +17,7 @@ public class Circleonoff : MonoBehaviour {
 		if ( randomchoice==1)
 		{
 			big_cricle.SetActive(true);
-			InvokeRepeating("switchcircle",0f , (float)randomTime);
+			InvokeRepeating("switchcircle",0f , randomTime);
 		}
 	}
 	void switchcircle()
