@@ -72,8 +72,8 @@ public class Triangle : MonoBehaviour {
 			if(!is_created)
 			{
 
-				float x = Random.Range(-0.5f,2.5f);
-				Vector3 target_pos = new Vector3(transform.parent.position.x + 12,x,transform.position.z);
+				float y = Random.Range(-0.5f,2.5f);
+				Vector3 target_pos = new Vector3(transform.parent.position.x + 12,y,transform.position.z);
 				if(player)
 				{
 					if(PlayerMovement.check == 3)

@@ -28,8 +28,8 @@ public class pipes : MonoBehaviour {
 			{
 				if(PlayerMovement.check == 2)
 				{
-					float x = Random.Range(-1.4f,4.1f);
-					Vector3 target_pos = new Vector3(transform.position.x + 16,x,pipe_object.transform.position.z);
+					float y = Random.Range(-1.4f,4.1f);
+					Vector3 target_pos = new Vector3(transform.position.x + 16,y,pipe_object.transform.position.z);
 				
 					Instantiate(pipe_object,target_pos,Quaternion.identity);
 				}
